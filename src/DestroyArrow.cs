@@ -1,0 +1,32 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class DestroyArrow : MonoBehaviour {
+    GameObject Duck;
+
+
+    void OnCollisionEnter(Collision col) {           //On collision the arrow is destroyed
+        if (col.gameObject.tag == "Arrow") {
+            Destroy(col.gameObject);
+        }
+          
+        if (col.gameObject.tag == "Duck")
+        {
+            Duck = col.transform.parent.gameObject;
+            StartCoroutine(DestriyIT());
+        }
+
+
+    }
+
+    IEnumerator DestriyIT()
+    {
+       
+        yield return new WaitForSeconds(1);
+        Destroy(Duck);
+    }
+
+
+
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Removes this object 4 seconds after it starts. Every entry into a trigger tagged water spawns a
+/// water effect at its position.
+/// </summary>
+public class SelfDestroyBired : MonoBehaviour {
+	public GameObject EffectsOfWater;
+	// Use this for initialization
+	void Start () {
+		StartCoroutine(SelfDestruct());
+	}
+
+	private IEnumerator SelfDestruct(){
+		yield return new WaitForSeconds(4f);
+		Destroy(this.gameObject);
+	}
+	
+		void OnTriggerEnter  (Collider col){
+			
+			if (col.gameObject.tag =="water" ){
+				Vector3 vpos =new Vector3(gameObject.transform.position.x,gameObject.transform.position.y,gameObject.transform.position.z);
+				Instantiate(EffectsOfWater, vpos, gameObject.transform.rotation);
+			}
+		}
+	
+	
+
+}
