@@ -70,7 +70,7 @@ namespace UnityEngine
             Time.now += Time.deltaTime;
             Time.unscaledTime += FrameTime;
             keysDown.Clear(); keysDown.UnionWith(keysNext); keysNext.Clear();
-            foreach (Behaviour b in Running(false)) { b.started = true; Send(b, "Start"); }
+            StartAll();
             Physics.Step(Time.deltaTime);
             Call("Update");
             Resume(false);
@@ -82,6 +82,11 @@ namespace UnityEngine
         }
 
         static int frameCount;
+
+        static void StartAll()
+        {
+            foreach (Behaviour b in Running(false)) { b.started = true; Send(b, "Start"); }
+        }
 
         static List<Behaviour> Running(bool started) =>
             Live().SelectMany(g => g.components).OfType<Behaviour>().Where(b => b.enabled && b.started == started).ToList();
@@ -170,6 +175,7 @@ namespace UnityEngine
             Physics.contacts.Clear();
             Application.loadedLevel = index;
             scenes[index].build();
+            StartAll();
         }
 
         static void Kill(Object obj)
