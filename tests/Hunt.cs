@@ -1,6 +1,7 @@
 // Plays the game as the example does: a fresh start on a new install, then typed commands.
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -30,6 +31,12 @@ public abstract class Hunt : IDisposable
     }
 
     protected string Show() => Do("show");
+
+    // Whether the screen lists an active object of that name.
+    protected static bool Shown(string screen, string name) =>
+        Regex.IsMatch(screen, "^ *" + Regex.Escape(name) + "(  \\[.*)?\r?$", RegexOptions.Multiline);
+
+    protected static void Saved(string key, int value) => PlayerPrefs.SetInt(key, value);
 
     public void Dispose() => File.Delete(prefs);
 }
