@@ -58,6 +58,7 @@ public class Bow_demo : MonoBehaviour
     // Use this for initialization
     void Start () {
         int k = PlayerPrefs.GetInt("selectedlevel");
+        if (k == 0) PlayerPrefs.SetInt("selectedlevel", 1);
 				refillarrow();
          aud= GetComponent<AudioSource>();//make sure there is one audio source
         StagHitFunExectue = false;
@@ -65,8 +66,6 @@ public class Bow_demo : MonoBehaviour
 
 
         BowNumber = MainMenuScript.BowNumber;
-
-        BowNumber = 1;//test
 
 
         Firevar = true;
@@ -601,7 +600,7 @@ public class Bow_demo : MonoBehaviour
                 }
             }
 
-            else if (Score_Manager.LevelScore >= 1200 && Score_Manager.LateScore < 2000)
+            else if (Score_Manager.LevelScore >= 1200 && Score_Manager.LevelScore < 2000)
             {
                 if (DuckPatrol.DuckI == 2)
                 {
