@@ -159,7 +159,7 @@ namespace UnityEngine
             destroys.Add((obj, Time.now + delay));
         }
 
-        // Done destroys and a pending scene load; run after each frame and after each command.
+        // Does due destroys and a pending scene load (whose Start may destroy more); run after each frame and command.
         public static void EndOfFrame()
         {
             foreach (var d in destroys.Where(d => d.at <= Time.now + 1e-6).ToList())
@@ -176,6 +176,7 @@ namespace UnityEngine
             Application.loadedLevel = index;
             scenes[index].build();
             StartAll();
+            EndOfFrame();
         }
 
         static void Kill(Object obj)
