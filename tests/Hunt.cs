@@ -38,5 +38,31 @@ public abstract class Hunt : IDisposable
 
     protected static void Saved(string key, int value) => PlayerPrefs.SetInt(key, value);
 
+    protected string EnterHunt(int level = 1) => Do("click MainMenuScript chooseLevel" + level, "wait 1.1");
+
+    protected static GameObject Player => GameObject.Find("FPSController");
+
+    // Drags on the touchpad until the bow points at the target.
+    protected void AimAt(Vector3 target)
+    {
+        Transform player = Player.transform;
+        Vector3 d = target - player.position;
+        double yaw = Math.Atan2(d.x, d.z) * 180 / Math.PI, pitch = Math.Atan2(d.y, Math.Sqrt(d.x * d.x + d.z * d.z)) * 180 / Math.PI;
+        Vector3 e = player.rotation.eulerAngles;
+        double nowYaw = e.y > 180 ? e.y - 360 : e.y, nowPitch = e.x > 180 ? 360 - e.x : -e.x;
+        Do(FormattableString.Invariant($"drag {yaw - nowYaw:F3} {pitch - nowPitch:F3}"));
+    }
+
+    // Where a moving target is when a shot (speed 0: a ray) fired now reaches it, raised by the arrow's fall.
+    protected static Vector3 Lead(GameObject target, float speed)
+    {
+        Vector3 at = target.transform.position, velocity = target.GetComponent<Rigidbody>().velocity;
+        float flight = speed > 0 ? Vector3.Distance(at, Player.transform.position) / speed : 0, t = 0.22f + flight;
+        float fall = target.GetComponent<Rigidbody>().useGravity ? 4.9f * t * t : 0;
+        return at + velocity * t + Vector3.up * (4.9f * flight * flight - fall);
+    }
+
+    protected string Shoot() => Do("click FirstPersonCharacter OnButtonPressed", "click FirstPersonCharacter OnButtonUp");
+
     public void Dispose() => File.Delete(prefs);
 }
