@@ -7,14 +7,13 @@ public class ETCButton : MonoBehaviour
     public bool visible = true;
 }
 
-// The pad turns the Transform it holds by the player's drags while it is enabled.
+// The pad turns the Transform it holds by the player's drags; the example hands it drags while it is enabled.
 public class ETCTouchPad : MonoBehaviour
 {
     public Transform turned;
 
     public void Drag(float right, float up)
     {
-        if (!enabled || !turned) return;
         Vector3 e = turned.rotation.eulerAngles;
         turned.rotation = Quaternion.Euler(e.x - up, e.y + right, e.z);
     }

@@ -17,9 +17,8 @@ namespace UnityEngine
         internal bool atEndOfFrame;
     }
 
-    public class YieldInstruction { }
-    public class WaitForEndOfFrame : YieldInstruction { }
-    public class WaitForSeconds : YieldInstruction
+    public class WaitForEndOfFrame { }
+    public class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }

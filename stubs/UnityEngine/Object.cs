@@ -72,8 +72,6 @@ namespace UnityEngine
             foreach (Transform child in transform) child.gameObject.SetActiveRecursively(state);
         }
 
-        public bool CompareTag(string t) => tag == t;
-
         public static GameObject Find(string name) => Engine.Live().FirstOrDefault(g => g.name == name);
         public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.Live().Where(g => g.tag == tag).ToArray();
         public static GameObject FindGameObjectWithTag(string tag) => Engine.Live().FirstOrDefault(g => g.tag == tag);
