@@ -55,6 +55,7 @@ namespace UnityEngine
         }
 
         internal static IEnumerable<GameObject> Live() => objects.Where(g => g.activeInHierarchy).ToList();
+        internal static IEnumerable<Component> LiveComponents() => Live().SelectMany(g => g.components);
         public static IEnumerable<GameObject> Roots => objects.Where(g => g.activeInHierarchy && g.transform.parent is null).ToList();
 
         public static void Load(string name) { Application.LoadLevel(name); EndOfFrame(); }
@@ -88,7 +89,7 @@ namespace UnityEngine
         }
 
         static List<Behaviour> Running(bool started) =>
-            Live().SelectMany(g => g.components).OfType<Behaviour>().Where(b => b.enabled && b.started == started).ToList();
+            LiveComponents().OfType<Behaviour>().Where(b => b.enabled && b.started == started).ToList();
 
         static void Call(string message)
         {
@@ -181,12 +182,12 @@ namespace UnityEngine
         static void Kill(Object obj)
         {
             if (obj.destroyed) return;
-            if (obj is Component c && !(obj is Transform))
+            if (obj is Component c)
             {
                 c.destroyed = true;
                 c.gameObject.components.Remove(c);
             }
-            else if ((obj as GameObject ?? (obj as Transform)?.gameObject) is GameObject g)
+            else if (obj is GameObject g)
             {
                 foreach (Transform child in g.transform) Kill(child.gameObject);
                 g.transform.parent = null;

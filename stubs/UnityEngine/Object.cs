@@ -31,7 +31,7 @@ namespace UnityEngine
         public static void Destroy(Object obj, float t = 0f) => Engine.Destroy(obj, t);
 
         public static Object[] FindObjectsOfType(Type type) =>
-            Engine.Live().SelectMany(g => g.components).Where(type.IsInstanceOfType).ToArray();
+            Engine.LiveComponents().Where(type.IsInstanceOfType).ToArray();
     }
 
     public class GameObject : Object

@@ -71,7 +71,7 @@ namespace UnityEngine
         internal static readonly HashSet<(Collider a, Collider b, bool trigger)> contacts = new HashSet<(Collider, Collider, bool)>();
 
         static IEnumerable<Collider> Colliders() =>
-            Engine.Live().SelectMany(g => g.components).OfType<Collider>().Where(c => c.enabled);
+            Engine.LiveComponents().OfType<Collider>().Where(c => c.enabled);
 
         static bool Known((Collider a, Collider b, bool trigger) p) =>
             contacts.Contains(p) || contacts.Contains((p.b, p.a, p.trigger));
@@ -82,7 +82,7 @@ namespace UnityEngine
             if (dt <= 0) return;
             var touching = new HashSet<(Collider a, Collider b, bool trigger)>();
             var colliders = Colliders().ToList();
-            foreach (Rigidbody body in Engine.Live().SelectMany(g => g.components).OfType<Rigidbody>().ToList())
+            foreach (Rigidbody body in Engine.LiveComponents().OfType<Rigidbody>().ToList())
             {
                 if (body.isKinematic) continue;
                 if (body.useGravity) body.velocity += Gravity * dt;
