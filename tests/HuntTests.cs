@@ -234,6 +234,17 @@ public class HuntTests : Hunt
     }
 
     [Fact]
+    public void ADolphinLeapingIntoTheArrowScoresOnce()
+    {
+        Start();
+        EnterHunt();
+        Do("wait 4.2");
+        AimAt(Lead(GameObject.Find("Dolphin(Clone)"), 100));
+        Shoot();
+        Assert.Contains("Hits  [text \"500\"]", Do("wait 1.2", "show"));
+    }
+
+    [Fact]
     public void AHitAppleGivesFiveHundred()
     {
         Start();

@@ -106,7 +106,7 @@ namespace UnityEngine
                     }
                 }
                 body.transform.position += move * travel;
-                foreach (var h in hits.Where(h => h.t <= travel)) touching.Add((self, h.other, h.trigger));
+                foreach (var h in hits.Where(h => h.t <= travel && !touching.Contains((h.other, self, h.trigger)))) touching.Add((self, h.other, h.trigger));
             }
             var entered = touching.Where(p => !Known(p)).ToList();
             var exited = contacts.Where(p => p.trigger && !touching.Contains(p) && !touching.Contains((p.b, p.a, true))).ToList();
