@@ -282,6 +282,7 @@ public class Arrow_Script : MonoBehaviour
     private IEnumerator Destry_Down()
     {
         yield return new WaitForSeconds(2f);
+        while (HittedObj) yield return null;
         Destroy(gameObject);
     }
 

@@ -7,6 +7,21 @@ public class HuntTests : Hunt
     static GameObject Stag => GameObject.Find("STAG(Clone)");
     static GameObject Elephant => GameObject.Find("Ele1(Clone)");
 
+    // Shoots high over every target and waits until the arrow is a few frames from its 2-second end.
+    void ShootIntoTheSky()
+    {
+        Do("drag 40 40");
+        Shoot();
+        Do("wait 2.14");
+    }
+
+    // Puts the target in the flying arrow's path for the next frame.
+    static void IntoTheArrow(GameObject target)
+    {
+        Rigidbody arrow = GameObject.Find("Arrow_prefab(Clone)").GetComponent<Rigidbody>();
+        target.transform.position = arrow.transform.position + arrow.velocity * (Engine.FrameTime / 2);
+    }
+
     [Fact]
     public void TheFirstLevelPlacesTheAnimalsAndHandsOutBowAndArrows()
     {
@@ -93,6 +108,21 @@ public class HuntTests : Hunt
         Assert.Contains(Engine.Roots, g => g.name == "Splash(Clone)" && System.Math.Abs(g.transform.position.x - fell.x) < 0.1f);
         Assert.DoesNotContain("DeadDuck_", Do("wait 2", "show"));
         Assert.NotNull(GameObject.FindGameObjectWithTag("Duck"));
+    }
+
+    [Fact]
+    public void ADuckHitJustBeforeTheArrowExpiresStillFallsDead()
+    {
+        Start();
+        EnterHunt();
+        Do("wait 2");
+        GameObject duck = GameObject.FindGameObjectWithTag("Duck");
+        GameObject flock = duck.transform.parent.gameObject;
+        ShootIntoTheSky();
+        IntoTheArrow(duck);
+        Do("wait 0.3");
+        Assert.False(flock);
+        Assert.Contains(Engine.Roots, g => g.name.StartsWith("DeadDuck_"));
     }
 
     [Fact]
@@ -231,6 +261,20 @@ public class HuntTests : Hunt
         Do("wait 1.2");
         Assert.False(dolphin);
         Assert.Contains("Hits  [text \"500\"]", Show());
+    }
+
+    [Fact]
+    public void ADolphinHitJustBeforeTheArrowExpiresIsStillRemoved()
+    {
+        Start();
+        EnterHunt();
+        Do("wait 4.2");
+        GameObject dolphin = GameObject.Find("Dolphin(Clone)");
+        ShootIntoTheSky();
+        IntoTheArrow(dolphin);
+        Do("wait 0.4");
+        Assert.False(dolphin);
+        Assert.True(GameObject.Find("SpawnDolphinpoints").GetComponent<DolphinSpawn>().enabled);
     }
 
     [Fact]
