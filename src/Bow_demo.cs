@@ -480,6 +480,7 @@ public class Bow_demo : MonoBehaviour
 					Score_Manager.LevelScore+=500;
 						hit.collider.enabled=false;//stops the stag
 						TowardsPlayer.Staghit = true;
+						StagHitFunExectue = false;
 				}
 
             }//end of stag hit
@@ -517,6 +518,7 @@ public class Bow_demo : MonoBehaviour
 					Score_Manager.LevelScore +=500;
 					hit.collider.enabled=false;
 					TowardsPlayer.Elehit = true;
+					EleHitFunExectue = false;
 				}
 			}// end of Elephant hit    
 

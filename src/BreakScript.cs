@@ -18,12 +18,12 @@ public class BreakScript : MonoBehaviour {
 	public void Blast() {
 		//Instantiate explosion of instantiated broken cube and set its scale to 1
 		GameObject ex = (GameObject)Instantiate(BreakObject, transform.position, transform.rotation);
-		// Spawned copy is always unit scale, whatever this object's scale is.
+		// Spawned copy starts at unit scale and takes this object's scale below.
 		ex.transform.localScale = new Vector3(1f, 1f, 1f);
 		//Destroy it after 5 seconds to save memory
 		Destroy(ex, 5.0f);
-		//Assign your scale to the break object
-		BreakObject.transform.localScale = transform.localScale;
+		//Assign your scale to the spawned break object
+		ex.transform.localScale = transform.localScale;
 		//set the point from where pieces of cube will be thrown
 		Vector3 explosionPos = transform.position + new Vector3(0f, .5f, 0f); //(+ .5f at Y axis)
 		//Explosing will affect objects with Collider component in your set radius

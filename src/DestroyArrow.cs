@@ -14,13 +14,13 @@ public class DestroyArrow : MonoBehaviour {
         if (col.gameObject.tag == "Duck")
         {
             Duck = col.transform.parent.gameObject;
-            StartCoroutine(DestriyIT());
+            StartCoroutine(DestriyIT(Duck));
         }
 
 
     }
 
-    IEnumerator DestriyIT()
+    IEnumerator DestriyIT(GameObject Duck)
     {
        
         yield return new WaitForSeconds(1);

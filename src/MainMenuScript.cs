@@ -251,6 +251,7 @@ public class MainMenuScript : MonoBehaviour
 		BowBuyobjCollection.SetActive (true);
 		BowAndArrow.SetActive (false);
 		Time.timeScale = 1;
+		Purchase_Button.SetActive (false);
 		if (PlayerPrefs.GetInt ("GunPr") == 0) {
 			G1.SetActive (true);
 			G2.SetActive (false);

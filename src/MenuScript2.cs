@@ -37,8 +37,8 @@ public class MenuScript2 : MonoBehaviour {
 		Debug.Log(unlockedcar);
 		// A car can be played only if its index is no higher than unlockedcar.
 		if(unlockedcar<selectcarint){
-			GameObject.Find("warninglbl").GetComponent<GUIText> ().text = "Car Is Locked";
 			GameObject.Find("warninglbl").GetComponent<GUIText> ().text = "";
+			GameObject.Find("warninglbl").GetComponent<GUIText> ().text = "Car Is Locked";
 			
 		}else{
 			
@@ -78,9 +78,8 @@ public class MenuScript2 : MonoBehaviour {
 		
 	}
 	/// <summary>
-	/// Each step hides the current car and shows the next. Car 1 always shows its hint. Cars 2 and
-	/// 3 set their hint only while unlockedcar is below 1 and 2 respectively, otherwise the
-	/// previous text stays.
+	/// Each step hides the current car and shows the next. Cars 1, 2 and 3 set their hint only
+	/// while they are locked (unlockedcar below their index); car 0 clears any hint shown.
 	/// </summary>
 	private void   nextclick (){
 		
@@ -88,14 +87,16 @@ public class MenuScript2 : MonoBehaviour {
 			car0.SetActiveRecursively(false);
 			car1.SetActiveRecursively(true);
 			selectcarint=1;
-			GameObject.Find("goallbl").GetComponent<GUIText> ().text = "10 Min Drive to unlock this";
+			if(unlockedcar<1){
+				GameObject.Find("goallbl").GetComponent<GUIText> ().text = "10 Min Drive to unlock this";
+			}
 			
 		}else{
 			if(selectcarint==1){
 				car1.SetActiveRecursively(false);
 				car2.SetActiveRecursively(true);
 				
-				if(unlockedcar<1){
+				if(unlockedcar<2){
 					GameObject.Find("goallbl").GetComponent<GUIText> ().text = "20 Min Drive to unlock this";	
 				}
 				
@@ -105,7 +106,7 @@ public class MenuScript2 : MonoBehaviour {
 					
 					car2.SetActiveRecursively(false);
 					car3.SetActiveRecursively(true);
-					if(unlockedcar<2){
+					if(unlockedcar<3){
 						GameObject.Find("goallbl").GetComponent<GUIText> ().text = "30 Min Drive to unlock this";	
 					}
 					selectcarint=3;
