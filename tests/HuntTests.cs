@@ -7,17 +7,13 @@ public class HuntTests : Hunt
     static GameObject Stag => GameObject.Find("STAG(Clone)");
     static GameObject Elephant => GameObject.Find("Ele1(Clone)");
 
-    // Shoots high over every target and waits until the arrow is a few frames from its 2-second end.
-    void ShootIntoTheSky()
+    // Shoots high over every target, waits until the arrow is a few frames from its 2-second end,
+    // then puts the target in the arrow's path for the next frame.
+    void HitLateInTheArrowsFlight(GameObject target)
     {
         Do("drag 40 40");
         Shoot();
         Do("wait 2.14");
-    }
-
-    // Puts the target in the flying arrow's path for the next frame.
-    static void IntoTheArrow(GameObject target)
-    {
         Rigidbody arrow = GameObject.Find("Arrow_prefab(Clone)").GetComponent<Rigidbody>();
         target.transform.position = arrow.transform.position + arrow.velocity * (Engine.FrameTime / 2);
     }
@@ -118,8 +114,7 @@ public class HuntTests : Hunt
         Do("wait 2");
         GameObject duck = GameObject.FindGameObjectWithTag("Duck");
         GameObject flock = duck.transform.parent.gameObject;
-        ShootIntoTheSky();
-        IntoTheArrow(duck);
+        HitLateInTheArrowsFlight(duck);
         Do("wait 0.3");
         Assert.False(flock);
         Assert.Contains(Engine.Roots, g => g.name.StartsWith("DeadDuck_"));
@@ -270,8 +265,7 @@ public class HuntTests : Hunt
         EnterHunt();
         Do("wait 4.2");
         GameObject dolphin = GameObject.Find("Dolphin(Clone)");
-        ShootIntoTheSky();
-        IntoTheArrow(dolphin);
+        HitLateInTheArrowsFlight(dolphin);
         Do("wait 0.4");
         Assert.False(dolphin);
         Assert.True(GameObject.Find("SpawnDolphinpoints").GetComponent<DolphinSpawn>().enabled);
