@@ -7,7 +7,7 @@ public class Arrow_Script : MonoBehaviour
     public GameObject DearHurtEffect;
     public ScoreFlashFollow3D sc;
     public GameObject HittedObj;
-    private Transform DuckKilledpostionRoattion;
+    private Transform DuckKilledPositionRotation;
     public GameObject Duck1Prefab;
     public GameObject Duck2Prefab;
     public GameObject Duck3Prefab;
@@ -83,7 +83,7 @@ public class Arrow_Script : MonoBehaviour
         if (col.gameObject.tag == "Duck")
         {
             Dhit = true;
-            DuckKilledpostionRoattion = col.transform;
+            DuckKilledPositionRotation = col.transform;
             ScoreFlashFollow3D.Score = 100;
             Vector3 position3 = new Vector3(col.gameObject.transform.position.x, col.gameObject.transform.position.y, col.gameObject.transform.position.z);
             Instantiate(sc, position3, Quaternion.FromToRotation(Vector3.forward, col.transform.position));
@@ -200,17 +200,17 @@ public class Arrow_Script : MonoBehaviour
             DuckPatrol.DuckSpawned--;
             if (HittedObj.name == "Duck_1(Clone)")
             {
-                GameObject gameObject = Instantiate(Duck1Prefab, DuckKilledpostionRoattion.transform.position, DuckKilledpostionRoattion.transform.rotation) as GameObject;
+                GameObject gameObject = Instantiate(Duck1Prefab, DuckKilledPositionRotation.transform.position, DuckKilledPositionRotation.transform.rotation) as GameObject;
                 gameObject.GetComponent<SelfDestroyBired>().enabled = true;
             }
             else if (HittedObj.name == "Duck_2(Clone)")
             {
-                GameObject gameObject2 = Instantiate(Duck2Prefab, DuckKilledpostionRoattion.transform.position, DuckKilledpostionRoattion.transform.rotation) as GameObject;
+                GameObject gameObject2 = Instantiate(Duck2Prefab, DuckKilledPositionRotation.transform.position, DuckKilledPositionRotation.transform.rotation) as GameObject;
                 gameObject2.GetComponent<SelfDestroyBired>().enabled = true;
             }
             else if (HittedObj.name == "Duck_3(Clone)")
             {
-                GameObject gameObject3 = Instantiate(Duck3Prefab, DuckKilledpostionRoattion.transform.position, DuckKilledpostionRoattion.transform.rotation) as GameObject;
+                GameObject gameObject3 = Instantiate(Duck3Prefab, DuckKilledPositionRotation.transform.position, DuckKilledPositionRotation.transform.rotation) as GameObject;
                 gameObject3.GetComponent<SelfDestroyBired>().enabled = true;
             }
             Destroy(HittedObj);

@@ -40,7 +40,7 @@ public class Bow_demo : MonoBehaviour
     public GameObject Duck2Prefab;
     public GameObject Duck3Prefab;
 
-    Transform DuckKilledpostionRoattion;
+    Transform DuckKilledPositionRotation;
 
     private bool Firevar;
 
@@ -49,11 +49,11 @@ public class Bow_demo : MonoBehaviour
     // new ones
     private int Range = 10000;
     RaycastHit hit;
-    private bool StagHitFunExectue, EleHitFunExectue;
+    private bool StagHitFunExecute, EleHitFunExecute;
     public static bool Shit,Elhit,DHit;
     public AudioClip ArrowSound;
     AudioSource aud;
-    public static bool StagKiiiledDestroy;
+    public static bool StagKilledDestroy;
     public int totalarrow;
     // Use this for initialization
     void Start () {
@@ -61,15 +61,15 @@ public class Bow_demo : MonoBehaviour
         if (k == 0) PlayerPrefs.SetInt("selectedlevel", 1);
 				refillarrow();
          aud= GetComponent<AudioSource>();//make sure there is one audio source
-        StagHitFunExectue = false;
-         EleHitFunExectue = false;
+        StagHitFunExecute = false;
+         EleHitFunExecute = false;
 
 
         BowNumber = MainMenuScript.BowNumber;
 
 
         Firevar = true;
-		StagKiiiledDestroy = false;
+		StagKilledDestroy = false;
 
 
         if (BowNumber == 1) {// We instantated the right Bow by bownumber
@@ -126,15 +126,15 @@ public class Bow_demo : MonoBehaviour
 
     void Update() {
          
-        if(StagHitFunExectue)
+        if(StagHitFunExecute)
         {
 			TowardsPlayer.StaghitNumber++;
-            StagHitFunExectue = false;
+            StagHitFunExecute = false;
         }
-        else if(EleHitFunExectue)
+        else if(EleHitFunExecute)
         {
             TowardsPlayer.ElehitNumber++;
-            EleHitFunExectue = false;
+            EleHitFunExecute = false;
         }
            
 
@@ -394,7 +394,7 @@ public class Bow_demo : MonoBehaviour
 			//********************DUCK HIT************************
 			if (hit.collider.CompareTag("Duck")) {// if it is a duck then
                 Bow_demo.DHit = true;
-                DuckKilledpostionRoattion = hit.collider.gameObject.transform;
+                DuckKilledPositionRotation = hit.collider.gameObject.transform;
 				HittedObj = hit.collider.transform.parent.gameObject;//  the hitted object is the parent give to the son so to speak
 				ScoreFlashFollow3D.Score = 100;// show pointsflash 100 points
 				Score_Manager.LevelScore+=100;// total score will add 100 
@@ -457,7 +457,7 @@ public class Bow_demo : MonoBehaviour
 
 				 
 				Bow_demo.Shit=true;// make sure when the stag is hit these bool are on. they are for the aimation managers.
-				StagHitFunExectue = true;
+				StagHitFunExecute = true;
 				TowardsPlayer.StaghitNumber++;
 
 
@@ -468,7 +468,7 @@ public class Bow_demo : MonoBehaviour
 				
 					Instantiate(DearHurtEffect, hit.collider.gameObject.transform.position, hit.collider.gameObject.transform.rotation);
 				
-					StagHitFunExectue = false;
+					StagHitFunExecute = false;
                 
 				}
                 else if (TowardsPlayer.StaghitNumber > 1)
@@ -480,7 +480,7 @@ public class Bow_demo : MonoBehaviour
 					Score_Manager.LevelScore+=500;
 						hit.collider.enabled=false;//stops the stag
 						TowardsPlayer.Staghit = true;
-						StagHitFunExectue = false;
+						StagHitFunExecute = false;
 				}
 
             }//end of stag hit
@@ -494,7 +494,7 @@ public class Bow_demo : MonoBehaviour
                 
 				Elhit=true;
 				
-				EleHitFunExectue = true;
+				EleHitFunExecute = true;
 				TowardsPlayer.ElehitNumber++;
 
 
@@ -505,7 +505,7 @@ public class Bow_demo : MonoBehaviour
 				
 					Instantiate(DearHurtEffect, hit.collider.gameObject.transform.position, hit.collider.gameObject.transform.rotation);
 				
-					EleHitFunExectue = false;
+					EleHitFunExecute = false;
                 
 				}
 				else if (TowardsPlayer.ElehitNumber > 3)
@@ -518,7 +518,7 @@ public class Bow_demo : MonoBehaviour
 					Score_Manager.LevelScore +=500;
 					hit.collider.enabled=false;
 					TowardsPlayer.Elehit = true;
-					EleHitFunExectue = false;
+					EleHitFunExecute = false;
 				}
 			}// end of Elephant hit    
 
@@ -537,21 +537,21 @@ public class Bow_demo : MonoBehaviour
 	
 	#region Labeled Interator Kill Duck 
     IEnumerator Oi() {
-		StagKiiiledDestroy=true;
+		StagKilledDestroy=true;
         yield return new WaitForSeconds(0.1f);
 
         if (HittedObj) {
 			DuckPatrol.DuckSpawned--;
             if (HittedObj.name == "Duck_1(Clone)") {// based off the duck name spawn midair no touch with model
-                GameObject Ducklang = Instantiate(Duck1Prefab, DuckKilledpostionRoattion.transform.position, DuckKilledpostionRoattion.transform.rotation) as GameObject;
+                GameObject Ducklang = Instantiate(Duck1Prefab, DuckKilledPositionRotation.transform.position, DuckKilledPositionRotation.transform.rotation) as GameObject;
                 Ducklang.GetComponent<SelfDestroyBired>().enabled = true;
             }
             if (HittedObj.name == "Duck_2(Clone)") {// same as above but for differnt duck
-                GameObject Ducklang = Instantiate(Duck2Prefab, DuckKilledpostionRoattion.transform.position, DuckKilledpostionRoattion.transform.rotation) as GameObject;
+                GameObject Ducklang = Instantiate(Duck2Prefab, DuckKilledPositionRotation.transform.position, DuckKilledPositionRotation.transform.rotation) as GameObject;
                 Ducklang.GetComponent<SelfDestroyBired>().enabled = true;
             }
             if (HittedObj.name == "Duck_3(Clone)") {// same as above but for differnt  duck
-                GameObject Ducklang = Instantiate(Duck3Prefab, DuckKilledpostionRoattion.transform.position, DuckKilledpostionRoattion.transform.rotation) as GameObject;
+                GameObject Ducklang = Instantiate(Duck3Prefab, DuckKilledPositionRotation.transform.position, DuckKilledPositionRotation.transform.rotation) as GameObject;
                 Ducklang.GetComponent<SelfDestroyBired>().enabled = true;
             }
                                                                         

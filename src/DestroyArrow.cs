@@ -14,13 +14,13 @@ public class DestroyArrow : MonoBehaviour {
         if (col.gameObject.tag == "Duck")
         {
             Duck = col.transform.parent.gameObject;
-            StartCoroutine(DestriyIT(Duck));
+            StartCoroutine(DestroyIt(Duck));
         }
 
 
     }
 
-    IEnumerator DestriyIT(GameObject Duck)
+    IEnumerator DestroyIt(GameObject Duck)
     {
        
         yield return new WaitForSeconds(1);

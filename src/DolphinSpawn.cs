@@ -18,7 +18,7 @@ public class DolphinSpawn : MonoBehaviour {
 	
 	void Start () 
 	{
-		StartCoroutine(Spanwit());
+		StartCoroutine(SpawnIt());
 	}
 
 	void Update () 
@@ -37,7 +37,7 @@ public class DolphinSpawn : MonoBehaviour {
 		else if (Number == 5)
 		Sp = SpawnPoint6;
 	}
-	IEnumerator Spanwit () 
+	IEnumerator SpawnIt () 
 	{
 		yield return new WaitForSeconds(4); //the spawn happen after how many seconds of game start 
 		//Spawn The Dolphin
@@ -45,6 +45,6 @@ public class DolphinSpawn : MonoBehaviour {
 		o.GetComponent<Rigidbody>().velocity = Sp.transform.transform.TransformDirection(Vector3.forward * 20);
 		yield return new WaitForSeconds(4); // destory the dolphin after how many seconds
 		Destroy (o); //Destory the Dolphin
-		StartCoroutine(Spanwit());
+		StartCoroutine(SpawnIt());
 	}
 }

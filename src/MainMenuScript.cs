@@ -595,7 +595,7 @@ public class MainMenuScript : MonoBehaviour
 		GetComponent<AudioSource> ().clip = ClickSound;
 		GetComponent<AudioSource> ().Play ();
 		AlertMenu.GetComponent<Animator> ().SetBool ("Close", true);
-		StartCoroutine (WaitForAleartToClose ());
+		StartCoroutine (WaitForAlertToClose ());
 	}
 
 	public void Next ()
@@ -915,7 +915,7 @@ public class MainMenuScript : MonoBehaviour
 		
 	}
 
-	IEnumerator WaitForAleartToClose ()
+	IEnumerator WaitForAlertToClose ()
 	{
 		yield return new WaitForSeconds (0.3f);
 		AlertMenu.GetComponent<Animator> ().SetBool ("Close", false);
