@@ -24,7 +24,7 @@ public class Arrow_Script : MonoBehaviour
         Elhit = false;
         Dhit = false;
         Ehit = 0;
-        StartCoroutine(Destry_Down());
+        StartCoroutine(SelfDestruct());
     }
 
     private void Update()
@@ -55,7 +55,7 @@ public class Arrow_Script : MonoBehaviour
             col.collider.enabled = false;
             HittedObj = col.gameObject;
             GameObject.Find("SpawnDolphinpoints").GetComponent<DolphinSpawn>().enabled = false;
-            StartCoroutine(Dol());
+            StartCoroutine(DestroyDolphin());
         }
         if (col.gameObject.tag == "apple")
         {
@@ -78,7 +78,7 @@ public class Arrow_Script : MonoBehaviour
             col.collider.enabled = false;
             HittedObj = col.gameObject;
             GameObject.Find("SpawnDolphinpoints").GetComponent<DolphinSpawn>().enabled = false;
-            StartCoroutine(Dol());
+            StartCoroutine(DestroyDolphin());
         }
         if (col.gameObject.tag == "Duck")
         {
@@ -138,7 +138,7 @@ public class Arrow_Script : MonoBehaviour
             col.rigidbody.mass = 5000f;
             col.collider.enabled = false;
             HittedObj = col.transform.parent.gameObject;
-            StartCoroutine(Oi());
+            StartCoroutine(KillDuck());
         }
         if (col.gameObject.tag == "Stag")
         {
@@ -192,7 +192,7 @@ public class Arrow_Script : MonoBehaviour
         }
     }
 
-    private IEnumerator Oi()
+    private IEnumerator KillDuck()
     {
         yield return new WaitForSeconds(0.1f);
         if (HittedObj)
@@ -272,14 +272,14 @@ public class Arrow_Script : MonoBehaviour
         }
     }
 
-    private IEnumerator Dol()
+    private IEnumerator DestroyDolphin()
     {
         yield return new WaitForSeconds(0.2f);
         Destroy(HittedObj);
         GameObject.Find("SpawnDolphinpoints").GetComponent<DolphinSpawn>().enabled = true;
     }
 
-    private IEnumerator Destry_Down()
+    private IEnumerator SelfDestruct()
     {
         yield return new WaitForSeconds(2f);
         while (HittedObj) yield return null;

@@ -146,14 +146,14 @@ public class Bow_demo : MonoBehaviour
     public void Fire()
     {
 		
-        StartCoroutine(M());
+        StartCoroutine(FireArrow());
 		
 
     }// end of fire
 
 
     # region Main Firing Logic
-    IEnumerator M()
+    IEnumerator FireArrow()
 	{
 		print ("inside of m");
 		totalarrow--;
@@ -242,7 +242,7 @@ public class Bow_demo : MonoBehaviour
 
         Firevar = true;// bool is set to true so the player can user arrow again.
 
-    }//end of m
+    }//end of FireArrow
     #endregion
 
 	#region Button Control Logic
@@ -315,14 +315,14 @@ public class Bow_demo : MonoBehaviour
                     GameObject.Find("FirstPersonCharacter").GetComponent<Animator>().SetBool("Fire_Up_1", true);
                     GameObject.Find("FirstPersonCharacter").GetComponent<Animator>().SetBool("Fire_Pressed_1", false);
 					
-					StartCoroutine(M());// play the arrow right there
+					StartCoroutine(FireArrow());// play the arrow right there
 
                 }
                 else if (BowNumber == 2) {
                     GameObject.Find("FirstPersonCharacter").GetComponent<Animator>().SetBool("Fire_Up_2",true);
                     GameObject.Find("FirstPersonCharacter").GetComponent<Animator>().SetBool("Fire_Pressed_2",false);
 
-					StartCoroutine(M());// play the arrow right there
+					StartCoroutine(FireArrow());// play the arrow right there
 
                 }
 
@@ -330,7 +330,7 @@ public class Bow_demo : MonoBehaviour
                     GameObject.Find("FirstPersonCharacter").GetComponent<Animator>().SetBool("Fire_Up_3",true);
                     GameObject.Find("FirstPersonCharacter").GetComponent<Animator>().SetBool("Fire_Pressed_3",false);
 
-					StartCoroutine(M());// play the arrow right there
+					StartCoroutine(FireArrow());// play the arrow right there
 
                 }
 
@@ -338,7 +338,7 @@ public class Bow_demo : MonoBehaviour
                     GameObject.Find("FirstPersonCharacter").GetComponent<Animator>().SetBool("Fire_Up_4", true);
                     GameObject.Find("FirstPersonCharacter").GetComponent<Animator>().SetBool("Fire_Pressed_4", false);
 
-					StartCoroutine(M());// play the arrow right there
+					StartCoroutine(FireArrow());// play the arrow right there
 
                 }
 
@@ -346,7 +346,7 @@ public class Bow_demo : MonoBehaviour
                     GameObject.Find("FirstPersonCharacter").GetComponent<Animator>().SetBool("Fire_Up_5", true);
                     GameObject.Find("FirstPersonCharacter").GetComponent<Animator>().SetBool("Fire_Pressed_5", false);
 
-					StartCoroutine(M());// play the arrow right there
+					StartCoroutine(FireArrow());// play the arrow right there
 
                 }
 			}
@@ -386,7 +386,7 @@ public class Bow_demo : MonoBehaviour
 
                 GameObject.Find("SpawnDolphinpoints").GetComponent<DolphinSpawn>().enabled = true;// enable the dolphin spawner to spawn a new dolphin
 
-                StartCoroutine(Dol());// destroy the dolphin after .6 seconds
+                StartCoroutine(DestroyDolphin());// destroy the dolphin after .6 seconds
 
 
             }//********************END OF DOLPHIN HIT************************
@@ -443,7 +443,7 @@ public class Bow_demo : MonoBehaviour
 				hit.collider.gameObject.transform.rotation=Quaternion.Euler(90,270, gameObject.transform.rotation.eulerAngles.z);// this makes the duck face a direction when it comes time to die we want it to always face the same way looks more better
 				hit.collider.gameObject.GetComponent<Rigidbody>().mass=2000;// very heavy so the duck cannot be thrown by the arrow
 
-				StartCoroutine(Oi());// if other playtester feel free to change the time in the coroutine from .6 to a number you like.
+				StartCoroutine(KillDuck());// if other playtester feel free to change the time in the coroutine from .6 to a number you like.
 
 
 
@@ -536,7 +536,7 @@ public class Bow_demo : MonoBehaviour
     #endregion
 	
 	#region Labeled Interator Kill Duck 
-    IEnumerator Oi() {
+    IEnumerator KillDuck() {
 		StagKilledDestroy=true;
         yield return new WaitForSeconds(0.1f);
 
@@ -670,7 +670,7 @@ public class Bow_demo : MonoBehaviour
 		
 	}
 
-    IEnumerator Dol() {
+    IEnumerator DestroyDolphin() {
         yield return new WaitForSeconds(.6f);
         Destroy(HittedObj);
         GameObject.Find("SpawnDolphinpoints").GetComponent<DolphinSpawn>().enabled = true;

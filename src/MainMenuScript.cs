@@ -130,7 +130,7 @@ public class MainMenuScript : MonoBehaviour
 		} else if (PlayerPrefs.GetInt ("GunPr") == 3) {
 			BowNumber = 3;
 		}
-		StartCoroutine (chlvl1 ());
+		StartCoroutine (LoadLevels ());
 	}
 
 	public void SoundOnOff ()
@@ -196,7 +196,7 @@ public class MainMenuScript : MonoBehaviour
 		Time.timeScale = 1;
 		ChooseMenu.SetActive (false);
 		levelIndicator.LevelNumber = 0;
-		StartCoroutine (chlvl1 ());
+		StartCoroutine (LoadLevels ());
 	}
 
 	public void chooseLevel2 ()
@@ -211,7 +211,7 @@ public class MainMenuScript : MonoBehaviour
 		Time.timeScale = 1;
 		ChooseMenu.SetActive (false);
 		levelIndicator.LevelNumber = 1;
-		StartCoroutine (chlvl1 ());
+		StartCoroutine (LoadLevels ());
 	}
 
 	public void chooseLevel3 ()
@@ -224,7 +224,7 @@ public class MainMenuScript : MonoBehaviour
 		Time.timeScale = 1;
 		ChooseMenu.SetActive (false);
 		levelIndicator.LevelNumber = 2;
-		StartCoroutine (chlvl1 ());
+		StartCoroutine (LoadLevels ());
 	}
 
 
@@ -235,7 +235,7 @@ public class MainMenuScript : MonoBehaviour
 		GetComponent<AudioSource> ().PlayOneShot (Menusound, 1);
 	}
 
-	IEnumerator chlvl1 ()
+	IEnumerator LoadLevels ()
 	{
 		yield return new WaitForSeconds (1f);
 

@@ -66,7 +66,7 @@ public class Main_PageShootArrow : MonoBehaviour {
 					  hit.collider.gameObject.transform.rotation = Quaternion.Euler(90,270,gameObject.transform.rotation.eulerAngles.z);
 				         hit.collider.gameObject.GetComponent<Rigidbody>().mass = 2000f;
 				         Instantiate(Duck, SpawnPointsForDuck.transform.position, SpawnPointsForDuck.transform.rotation);
-					 	 StartCoroutine(WaitForFalse());
+					 	 StartCoroutine(Rearm());
 			}
 	}///update
 	
@@ -86,7 +86,7 @@ public class Main_PageShootArrow : MonoBehaviour {
 	/// <summary>
 	/// After 1 second, restarts the Fire animation and shows the held arrow model again.
 	/// </summary>
-	IEnumerator WaitForFalse()
+	IEnumerator Rearm()
 	{
 		yield return new WaitForSeconds(1f);
 		GameObject.Find("Bow and Arrow5").GetComponent<Animator>().SetBool("Fire",true);

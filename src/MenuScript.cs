@@ -169,7 +169,7 @@ public class MenuScript : MonoBehaviour {
 	
 
 	
-	private IEnumerator waitSomeSeconds( )
+	private IEnumerator WaitForFrameEnd( )
 	{
 		
 		yield return new WaitForEndOfFrame();
