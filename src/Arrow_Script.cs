@@ -13,14 +13,14 @@ public class Arrow_Script : MonoBehaviour
     public GameObject Duck3Prefab;
     private int Ehit;
     private bool DestroyDown;
-    public static bool Shit;
+    public static bool StagHit;
     public static bool Elhit;
     public static bool Dhit;
     public int intcount;
 
     private void Start()
     {
-        Shit = false;
+        StagHit = false;
         Elhit = false;
         Dhit = false;
         Ehit = 0;

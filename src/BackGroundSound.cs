@@ -22,15 +22,15 @@ public class BackGroundSound : MonoBehaviour
 
     private void Update()
     {
-        if (Arrow_Script.Shit || Bow_demo.Shit)
+        if (Arrow_Script.StagHit || Bow_demo.StagHit)
         {
             audio = GetComponent<AudioSource>();
             audio.priority = 0;
             audio.volume = 0.5f;
             audio.priority = 128;
             audio.PlayOneShot(DearHitvoice);
-            Arrow_Script.Shit = false;
-            Bow_demo.Shit = false;
+            Arrow_Script.StagHit = false;
+            Bow_demo.StagHit = false;
             StartCoroutine(wait());
         }
         else if (Arrow_Script.Elhit || Bow_demo.Elhit)

@@ -50,7 +50,7 @@ public class Bow_demo : MonoBehaviour
     private int Range = 10000;
     RaycastHit hit;
     private bool StagHitFunExecute, EleHitFunExecute;
-    public static bool Shit,Elhit,DHit;
+    public static bool StagHit,Elhit,DHit;
     public AudioClip ArrowSound;
     AudioSource aud;
     public static bool StagKilledDestroy;
@@ -456,7 +456,7 @@ public class Bow_demo : MonoBehaviour
             {
 
 				 
-				Bow_demo.Shit=true;// make sure when the stag is hit these bool are on. they are for the aimation managers.
+				Bow_demo.StagHit=true;// make sure when the stag is hit these bool are on. they are for the aimation managers.
 				StagHitFunExecute = true;
 				TowardsPlayer.StaghitNumber++;
 

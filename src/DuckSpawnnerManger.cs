@@ -15,7 +15,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 	private float Lposy;
 	public static bool DuckRotate = false;
 	private float UpdatePosYSp2;
-	private float UpdatePosXSp2;
+	private float UpdatePosZSp2;
 	private bool s = false;
 	public static bool ScoreUp;
 	public static int Indicator_Lup;
@@ -267,9 +267,9 @@ public class DuckSpawnnerManger : MonoBehaviour {
 						UpdatePosYSp2 = posy - 5;
 				}
 				if (posz >= 25.4 && posz <= 32) {
-						UpdatePosXSp2 = posz + 5;
+						UpdatePosZSp2 = posz + 5;
 				} else {
-						UpdatePosXSp2 = posz - 5;
+						UpdatePosZSp2 = posz - 5;
 				}
 				if (posy >= 8 && posy < 15) {
 						if (posz > 25 && posz < 30) {
@@ -280,13 +280,13 @@ public class DuckSpawnnerManger : MonoBehaviour {
 										DuckRotate = false;
 										Duckhit = false;
 										yield return new WaitForSeconds (2f);
-										D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosXSp2);
+										D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosZSp2);
 										Instantiate (Duck3, D2.transform.position, D2.transform.rotation);
 										DuckRotate = true;
 										Duckhit = false;
 					i=0;
 								} else {
-										D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosXSp2);
+										D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosZSp2);
 										Instantiate (Duck3, D2.transform.position, D2.transform.rotation);
 										DuckRotate = true;
 										Duckhit = false;
@@ -307,13 +307,13 @@ public class DuckSpawnnerManger : MonoBehaviour {
 										DuckRotate = false;
 										Duckhit = false;
 										yield return new WaitForSeconds (2f);
-										D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosXSp2);
+										D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosZSp2);
 										Instantiate (Duck2, D2.transform.position, D2.transform.rotation);
 										DuckRotate = true;
 										Duckhit = false;
 					i=0;
 								} else {
-										D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosXSp2);
+										D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosZSp2);
 										Instantiate (Duck2, D2.transform.position, D2.transform.rotation);
 										DuckRotate = true;
 										Duckhit = false;
@@ -333,13 +333,13 @@ public class DuckSpawnnerManger : MonoBehaviour {
 								DuckRotate = false;
 								Duckhit = false;
 								yield return new WaitForSeconds(2f);
-								D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosXSp2);
+								D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosZSp2);
 								Instantiate (Duck1, D2.transform.position, D2.transform.rotation);
 								DuckRotate = true;
 								Duckhit = false;
 				i=0;
 						} else {
-								D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosXSp2);
+								D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosZSp2);
 								Instantiate (Duck1, D2.transform.position, D2.transform.rotation);
 								DuckRotate = true;
 								Duckhit = false;
@@ -389,9 +389,9 @@ public class DuckSpawnnerManger : MonoBehaviour {
 				UpdatePosYSp2 = posy - 5;
 			}
 			if (posz >= 25.4 && posz <= 32) {
-				UpdatePosXSp2 = posz + 5;
+				UpdatePosZSp2 = posz + 5;
 			} else {
-				UpdatePosXSp2 = posz - 5;
+				UpdatePosZSp2 = posz - 5;
 			}
 
 			if (posy >= 8 && posy < 15) {
@@ -404,12 +404,12 @@ public class DuckSpawnnerManger : MonoBehaviour {
 						DuckRotate = false;
 						Duckhit = false;
 						yield return new WaitForSeconds (2f);
-						D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosXSp2);
+						D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosZSp2);
 						Instantiate (Duck3, D2.transform.position, D2.transform.rotation);
 						DuckRotate = true;
 						Duckhit = false;
 						yield return new WaitForSeconds (2f);
-						D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, posy, UpdatePosXSp2);
+						D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, posy, UpdatePosZSp2);
 						Instantiate (Duck3, D2.transform.position, D2.transform.rotation);
 						DuckRotate = true;
 						Duckhit = false;
@@ -418,7 +418,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
                         i = 0;
 					} else {
                         Debug.Log(">>>>>");
-						D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosXSp2);
+						D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosZSp2);
 						Instantiate (Duck3, D2.transform.position, D2.transform.rotation);
 						DuckRotate = true;
 						Duckhit = false;
@@ -428,7 +428,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 						DuckRotate = false;
 						Duckhit = false;
 						yield return new WaitForSeconds (2f);
-						D1.gameObject.transform.position = new Vector3 (D1.transform.position.x, posy, UpdatePosXSp2);
+						D1.gameObject.transform.position = new Vector3 (D1.transform.position.x, posy, UpdatePosZSp2);
 						Instantiate (Duck3, D1.transform.position, D1.transform.rotation);
 						DuckRotate = false;
 						Duckhit = false;
@@ -447,18 +447,18 @@ public class DuckSpawnnerManger : MonoBehaviour {
 						DuckRotate = false;
 						Duckhit = false;	
 						yield return new WaitForSeconds(2f);
-						D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosXSp2);
+						D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosZSp2);
 						Instantiate (Duck2, D2.transform.position, D2.transform.rotation);
 						DuckRotate = true;
 						Duckhit = false;
 						yield return new WaitForSeconds(2f);
-						D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, posy, UpdatePosXSp2);
+						D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, posy, UpdatePosZSp2);
 						Instantiate (Duck2, D2.transform.position, D2.transform.rotation);
 						DuckRotate = true;
 						Duckhit = false;
 						i=0;		
 					} else {
-						D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosXSp2);
+						D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosZSp2);
 						Instantiate (Duck2, D2.transform.position, D2.transform.rotation);
 						DuckRotate = true;
 						Duckhit = false;
@@ -468,7 +468,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 						DuckRotate = false;
 						Duckhit = false;
 						yield return new WaitForSeconds(2f);
-						D1.gameObject.transform.position = new Vector3 (D1.transform.position.x, posy, UpdatePosXSp2);
+						D1.gameObject.transform.position = new Vector3 (D1.transform.position.x, posy, UpdatePosZSp2);
 						Instantiate (Duck2, D1.transform.position, D1.transform.rotation);
 						DuckRotate = false;
 						Duckhit = false;
@@ -484,18 +484,18 @@ public class DuckSpawnnerManger : MonoBehaviour {
 					DuckRotate = false;
 					Duckhit = false;	
 					yield return new WaitForSeconds(2f);
-					D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosXSp2);
+					D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosZSp2);
 					Instantiate (Duck1, D2.transform.position, D2.transform.rotation);
 					DuckRotate = true;
 					Duckhit = false;
 					yield return new WaitForSeconds(2f);
-					D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, posy, UpdatePosXSp2);
+					D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, posy, UpdatePosZSp2);
 					Instantiate (Duck1, D2.transform.position, D2.transform.rotation);
 					DuckRotate = true;
 					Duckhit = false;
 					i=0;			
 				} else {
-					D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, posy, UpdatePosXSp2);
+					D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, posy, UpdatePosZSp2);
 					Instantiate (Duck1, D2.transform.position, D2.transform.rotation);
 					DuckRotate = true;
 					Duckhit = false;
@@ -505,7 +505,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 					DuckRotate = false;
 					Duckhit = false;
 					yield return new WaitForSeconds(2f);
-					D1.gameObject.transform.position = new Vector3 (D1.transform.position.x, UpdatePosYSp2, UpdatePosXSp2);
+					D1.gameObject.transform.position = new Vector3 (D1.transform.position.x, UpdatePosYSp2, UpdatePosZSp2);
 					Instantiate (Duck1, D1.transform.position, D1.transform.rotation);
 					DuckRotate = false;
 					Duckhit = false;
