@@ -37,8 +37,7 @@ public class Arrow_Script : MonoBehaviour
         if (col.gameObject.tag == "Dolphin")
         {
             ScoreFlashFollow3D.Score = 100;
-            Vector3 position = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z);
-            Instantiate(sc, position, Quaternion.FromToRotation(Vector3.forward, col.transform.position));
+            Instantiate(sc, gameObject.transform.position, Quaternion.FromToRotation(Vector3.forward, col.transform.position));
             Instantiate(BirdsEffect, col.gameObject.transform.position, col.gameObject.transform.rotation);
             Score_Manager.LevelScore += 500;
             if (Score_Manager.LevelScore >= 600)
@@ -60,8 +59,7 @@ public class Arrow_Script : MonoBehaviour
         if (col.gameObject.tag == "apple")
         {
             ScoreFlashFollow3D.Score = 100;
-            Vector3 position2 = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z);
-            Instantiate(sc, position2, Quaternion.FromToRotation(Vector3.forward, col.transform.position));
+            Instantiate(sc, gameObject.transform.position, Quaternion.FromToRotation(Vector3.forward, col.transform.position));
             Instantiate(BirdsEffect, col.gameObject.transform.position, col.gameObject.transform.rotation);
             Score_Manager.LevelScore += 500;
             if (Score_Manager.LevelScore >= 600)
@@ -85,8 +83,7 @@ public class Arrow_Script : MonoBehaviour
             Dhit = true;
             DuckKilledPositionRotation = col.transform;
             ScoreFlashFollow3D.Score = 100;
-            Vector3 position3 = new Vector3(col.gameObject.transform.position.x, col.gameObject.transform.position.y, col.gameObject.transform.position.z);
-            Instantiate(sc, position3, Quaternion.FromToRotation(Vector3.forward, col.transform.position));
+            Instantiate(sc, col.gameObject.transform.position, Quaternion.FromToRotation(Vector3.forward, col.transform.position));
             Instantiate(BirdsEffect, col.gameObject.transform.position, col.gameObject.transform.rotation);
             Score_Manager.LevelScore += 100;
             if (Score_Manager.LevelScore >= 600 && Score_Manager.LevelScore < 1200)
@@ -163,7 +160,7 @@ public class Arrow_Script : MonoBehaviour
             }
             else
             {
-                col.transform.root.gameObject.SetActive(value: false);
+                col.transform.root.gameObject.SetActive(false);
             }
             checkforlevelfail();
             Destroy(transform.GetComponent<BoxCollider>());
@@ -175,16 +172,14 @@ public class Arrow_Script : MonoBehaviour
             if (TowardsPlayer.ElehitNumber <= 3)
             {
                 TowardsPlayer.Elehit = true;
-                Vector3 position5 = new Vector3(col.gameObject.transform.position.x, col.gameObject.transform.position.y, col.gameObject.transform.position.z);
-                Instantiate(DearHurtEffect, position5, col.gameObject.transform.rotation);
+                Instantiate(DearHurtEffect, col.gameObject.transform.position, col.gameObject.transform.rotation);
                 Destroy(gameObject);
                 return;
             }
             ScoreFlashFollow3D.Score = 500;
-            Vector3 position6 = new Vector3(col.gameObject.transform.position.x, col.gameObject.transform.position.y + 2f, col.gameObject.transform.position.z);
-            Instantiate(sc, position6, Quaternion.FromToRotation(Vector3.forward, col.transform.position));
-            Vector3 position7 = new Vector3(col.gameObject.transform.position.x, col.gameObject.transform.position.y + 2f, col.gameObject.transform.position.z);
-            Instantiate(DearHurtEffect, position7, col.gameObject.transform.rotation);
+            Vector3 position = new Vector3(col.gameObject.transform.position.x, col.gameObject.transform.position.y + 2f, col.gameObject.transform.position.z);
+            Instantiate(sc, position, Quaternion.FromToRotation(Vector3.forward, col.transform.position));
+            Instantiate(DearHurtEffect, position, col.gameObject.transform.rotation);
             Score_Manager.LevelScore += 500;
             gameObject.GetComponent<Rigidbody>().velocity = new Vector3(0f, 0f, 0f);
             col.collider.enabled = false;
@@ -200,18 +195,18 @@ public class Arrow_Script : MonoBehaviour
             DuckPatrol.DuckSpawned--;
             if (HittedObj.name == "Duck_1(Clone)")
             {
-                GameObject gameObject = Instantiate(Duck1Prefab, DuckKilledPositionRotation.transform.position, DuckKilledPositionRotation.transform.rotation) as GameObject;
-                gameObject.GetComponent<SelfDestroyBired>().enabled = true;
+                GameObject deadDuck = Instantiate(Duck1Prefab, DuckKilledPositionRotation.transform.position, DuckKilledPositionRotation.transform.rotation) as GameObject;
+                deadDuck.GetComponent<SelfDestroyBired>().enabled = true;
             }
             else if (HittedObj.name == "Duck_2(Clone)")
             {
-                GameObject gameObject2 = Instantiate(Duck2Prefab, DuckKilledPositionRotation.transform.position, DuckKilledPositionRotation.transform.rotation) as GameObject;
-                gameObject2.GetComponent<SelfDestroyBired>().enabled = true;
+                GameObject deadDuck = Instantiate(Duck2Prefab, DuckKilledPositionRotation.transform.position, DuckKilledPositionRotation.transform.rotation) as GameObject;
+                deadDuck.GetComponent<SelfDestroyBired>().enabled = true;
             }
             else if (HittedObj.name == "Duck_3(Clone)")
             {
-                GameObject gameObject3 = Instantiate(Duck3Prefab, DuckKilledPositionRotation.transform.position, DuckKilledPositionRotation.transform.rotation) as GameObject;
-                gameObject3.GetComponent<SelfDestroyBired>().enabled = true;
+                GameObject deadDuck = Instantiate(Duck3Prefab, DuckKilledPositionRotation.transform.position, DuckKilledPositionRotation.transform.rotation) as GameObject;
+                deadDuck.GetComponent<SelfDestroyBired>().enabled = true;
             }
             Destroy(HittedObj);
             if (Score_Manager.LevelScore >= 600 && Score_Manager.LevelScore < 1200)

@@ -364,12 +364,9 @@ public class Bow_demo : MonoBehaviour
         if (BowNumber == 4) SpawnpointForRayCastGun = SpawnPoint4;// spawn point is a location in space where the bow fires a arrow from
         else if (BowNumber == 5) SpawnpointForRayCastGun = SpawnPoint5;
 
-        int Range = 10000;
         Vector3 fwd = SpawnpointForRayCastGun.transform.TransformDirection(Vector3.forward);// cast a ray from the spawn point forward toward the target
 
         Debug.DrawLine(SpawnpointForRayCastGun.transform.position, fwd, Color.cyan);// a line is drawn forward from the spawn point for testing purposes
-
-        GameObject BreakEfffect = null;// refernce a temp gameobject
 
         if (Physics.Raycast(SpawnpointForRayCastGun.transform.position, fwd, out hit, Range)) {// the ray is cast forward if it hits somthing 
             if (hit.collider.CompareTag("Dolphin")) {// if it hits the dolphin then
@@ -378,7 +375,7 @@ public class Bow_demo : MonoBehaviour
 				ScoreFlashFollow3D.Score = 500;//point flash will say 500 points as the UI toll tip
 				Score_Manager.LevelScore+=500;// socre manger will add 500 to the total score in the game
 
-                BreakEfffect = Instantiate(BirdBreakEffect, hit.point, Quaternion.FromToRotation(Vector3.forward, hit.normal)) as GameObject;// instantiate the break efect hat the dolphin theough in the same position with it roatation as well
+                Instantiate(BirdBreakEffect, hit.point, Quaternion.FromToRotation(Vector3.forward, hit.normal));// instantiate the break efect hat the dolphin theough in the same position with it roatation as well
                 Vector3 pos = new Vector3(hit.point.x, hit.point.y + 5f, hit.point.z);// point flash effect which is billboard effect that shows your points earned with an animatino on a the target location
                 Instantiate(sc, pos, Quaternion.FromToRotation(Vector3.forward, hit.normal));// same as above vector 3 position for where point flash will spawn on target same with rotatino
 				hit.collider.gameObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionZ;// lock dolphin rigid body for the defualt fall down
@@ -399,7 +396,7 @@ public class Bow_demo : MonoBehaviour
 				ScoreFlashFollow3D.Score = 100;// show pointsflash 100 points
 				Score_Manager.LevelScore+=100;// total score will add 100 
 
-				BreakEfffect = Instantiate(BirdBreakEffect, hit.point, Quaternion.FromToRotation(Vector3.forward, hit.normal)) as GameObject;// instantiate a break effect to show the duck is being killed
+				Instantiate(BirdBreakEffect, hit.point, Quaternion.FromToRotation(Vector3.forward, hit.normal));// instantiate a break effect to show the duck is being killed
 				
 				Vector3 pos = new Vector3(hit.point.x, hit.point.y+2f, hit.point.z);
 				Instantiate(sc, pos, Quaternion.FromToRotation(Vector3.forward, hit.normal));

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class DestroyArrow : MonoBehaviour {
-    GameObject Duck;
 
 
     void OnCollisionEnter(Collision col) {           //On collision the arrow is destroyed
@@ -13,8 +12,7 @@ public class DestroyArrow : MonoBehaviour {
           
         if (col.gameObject.tag == "Duck")
         {
-            Duck = col.transform.parent.gameObject;
-            StartCoroutine(DestroyIt(Duck));
+            StartCoroutine(DestroyIt(col.transform.parent.gameObject));
         }
 
 

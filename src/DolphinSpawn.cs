@@ -42,7 +42,7 @@ public class DolphinSpawn : MonoBehaviour {
 		yield return new WaitForSeconds(4); //the spawn happen after how many seconds of game start 
 		//Spawn The Dolphin
 		GameObject o = Instantiate(Dolphin, Sp.transform.position,Sp.transform.rotation) as GameObject;
-		o.GetComponent<Rigidbody>().velocity = Sp.transform.transform.TransformDirection(Vector3.forward * 20);
+		o.GetComponent<Rigidbody>().velocity = Sp.transform.TransformDirection(Vector3.forward * 20);
 		yield return new WaitForSeconds(4); // destory the dolphin after how many seconds
 		Destroy (o); //Destory the Dolphin
 		StartCoroutine(SpawnIt());

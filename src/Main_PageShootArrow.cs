@@ -32,7 +32,6 @@ public class Main_PageShootArrow : MonoBehaviour {
 		       Vector3 fwd = SpawnpointForRayCastGun.transform.TransformDirection(Vector3.forward);
 		       Debug.DrawLine(SpawnpointForRayCastGun.transform.position, fwd, Color.cyan);
        
-       GameObject bird = null;
 		       // The ray starts at this object and runs 10000 units along its forward axis.
 		       // Colliders without the Duck tag never trigger a shot.
 		       if (Physics.Raycast(SpawnpointForRayCastGun.transform.position, fwd, out hit, dist) && hit.collider.CompareTag("Duck")){
@@ -50,7 +49,7 @@ public class Main_PageShootArrow : MonoBehaviour {
 
 				         PositionOfhit = hit.collider.gameObject.transform;
 
-			         bird = Instantiate(BirdBreakEffect, hit.point, Quaternion.FromToRotation(Vector3.forward, hit.normal)) as GameObject;
+			         Instantiate(BirdBreakEffect, hit.point, Quaternion.FromToRotation(Vector3.forward, hit.normal));
                
 			         // Turning the collider off stops later rays from hitting the same falling
 			         // bird, so each bird counts once.
@@ -72,9 +71,9 @@ public class Main_PageShootArrow : MonoBehaviour {
 	
 	void ForceToArrow()
 	{
-		if(Go = true)
+		if(Go)
 		{
-			ar1.GetComponent<Rigidbody>().velocity =transform.transform.TransformDirection(Vector3.forward* 50) ;   
+			ar1.GetComponent<Rigidbody>().velocity =transform.TransformDirection(Vector3.forward* 50) ;   
 			Go = false;        
 	
 

@@ -20,8 +20,7 @@ public class SelfDestroyBired : MonoBehaviour {
 		void OnTriggerEnter  (Collider col){
 			
 			if (col.gameObject.tag =="water" ){
-				Vector3 vpos =new Vector3(gameObject.transform.position.x,gameObject.transform.position.y,gameObject.transform.position.z);
-				Instantiate(EffectsOfWater, vpos, gameObject.transform.rotation);
+				Instantiate(EffectsOfWater, gameObject.transform.position, gameObject.transform.rotation);
 			}
 		}
 	
