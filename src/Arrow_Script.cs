@@ -101,13 +101,13 @@ public class Arrow_Script : MonoBehaviour
             {
                 if (DuckSpawnnerManger.Indicator_Lup == 0 || DuckSpawnnerManger.Indicator_Lup == 1)
                 {
-                    MenuScript.b = true;
+                    MenuScript.SpawnOnArrowKill = true;
                     DuckSpawnnerManger.Indicator_Lup = 2;
                 }
                 else
                 {
                     DuckPatrol.DuckI++;
-                    MenuScript.b = true;
+                    MenuScript.SpawnOnArrowKill = true;
                     DuckSpawnnerManger.Duckhit = true;
                 }
             }
@@ -211,27 +211,27 @@ public class Arrow_Script : MonoBehaviour
             Destroy(HittedObj);
             if (Score_Manager.LevelScore >= 600 && Score_Manager.LevelScore < 1200)
             {
-                if (MenuScript.b)
+                if (MenuScript.SpawnOnArrowKill)
                 {
                     DuckSpawnnerManger.Indicator_Lup = 1;
                     DuckSpawnnerManger.Duckhit = true;
-                    MenuScript.b = false;
+                    MenuScript.SpawnOnArrowKill = false;
                 }
             }
             else if (Score_Manager.LevelScore >= 1200 && Score_Manager.LevelScore < 2000)
             {
-                if (MenuScript.b)
+                if (MenuScript.SpawnOnArrowKill)
                 {
                     DuckSpawnnerManger.Indicator_Lup = 2;
                     DuckSpawnnerManger.Duckhit = true;
-                    MenuScript.b = false;
+                    MenuScript.SpawnOnArrowKill = false;
                 }
             }
-            else if (Score_Manager.LevelScore >= 2000 && MenuScript.b)
+            else if (Score_Manager.LevelScore >= 2000 && MenuScript.SpawnOnArrowKill)
             {
                 DuckSpawnnerManger.Indicator_Lup = 3;
                 DuckSpawnnerManger.Duckhit = true;
-                MenuScript.b = false;
+                MenuScript.SpawnOnArrowKill = false;
             }
             if (Score_Manager.LevelScore >= 600 && Score_Manager.LevelScore < 1200)
             {

@@ -16,7 +16,7 @@ public class DuckPatrol : MonoBehaviour {
 
 		public Vector3 Velocity;
 
-	public static bool a = false;
+	public static bool LevelUpAsked = false;
 	int i=0;
 
 	public static int DuckI=0;
@@ -25,7 +25,7 @@ public class DuckPatrol : MonoBehaviour {
 	public static int DuckSpawned;
 	void Start () 
 	{
-		a = false;
+		LevelUpAsked = false;
 		i = 0;
 		DuckSpawnnerManger.DuckNumbers = 0;
 		DuckI = 0;
@@ -71,17 +71,17 @@ public class DuckPatrol : MonoBehaviour {
 							else{
 								
 								if (Score_Manager.LevelScore >= 600 && Score_Manager.LevelScore < 1200){
-									if (DuckSpawnnerManger.i == 0){
-										DuckSpawnnerManger.i++;
-										a = true;
+									if (DuckSpawnnerManger.LevelUpCalls == 0){
+										DuckSpawnnerManger.LevelUpCalls++;
+										LevelUpAsked = true;
 										DuckSpawnnerManger.LUP();
 									}
 								}
 								
 								else if (Score_Manager.LevelScore >= 1200){
-									if (DuckSpawnnerManger.i == 0){
-										DuckSpawnnerManger.i++;
-										a = true;
+									if (DuckSpawnnerManger.LevelUpCalls == 0){
+										DuckSpawnnerManger.LevelUpCalls++;
+										LevelUpAsked = true;
 										DuckSpawnnerManger.LUP();
 									}
 								}
@@ -125,17 +125,17 @@ public class DuckPatrol : MonoBehaviour {
 							else{
 								
 								if (Score_Manager.LevelScore >= 600 && Score_Manager.LevelScore < 1200){
-									if (DuckSpawnnerManger.i == 0){
-										DuckSpawnnerManger.i++;
-										a = true;
+									if (DuckSpawnnerManger.LevelUpCalls == 0){
+										DuckSpawnnerManger.LevelUpCalls++;
+										LevelUpAsked = true;
 										DuckSpawnnerManger.LUP();
 									}
 								}
 								
 								else if (Score_Manager.LevelScore >= 1200){
-									if (DuckSpawnnerManger.i == 0){
-										DuckSpawnnerManger.i++;
-										a = true;
+									if (DuckSpawnnerManger.LevelUpCalls == 0){
+										DuckSpawnnerManger.LevelUpCalls++;
+										LevelUpAsked = true;
 										DuckSpawnnerManger.LUP();
 									}
 								}

@@ -21,7 +21,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 	public static int Indicator_Lup;
 	public static int DuckNumbers;
 	void Start () {
-		i = 0;
+		LevelUpCalls = 0;
 		DuckNumbers = 0;
 		DuckRotate = false;
 		Duckhit = true;
@@ -44,7 +44,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 
 	}
 	private float Number;
-	public static int i =0;
+	public static int LevelUpCalls =0;
 	public IEnumerator Sp(){
 		yield return new WaitForSeconds(0.1f);
 		Number = Random.Range(0, 10);
@@ -159,7 +159,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 								Instantiate (Duck3, D1.transform.position, D1.transform.rotation);
 								DuckRotate = false;
 								Duckhit = false;
-								i=0;				
+								LevelUpCalls=0;				
 							}
 							else{
 								D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, posy, posz);
@@ -171,7 +171,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 								Instantiate (Duck3, D2.transform.position, D2.transform.rotation);
 								DuckRotate = true;
 								Duckhit = false;
-								i=0;
+								LevelUpCalls=0;
 							}
 						}
 				} else if(posy>=15 && posy<=19){
@@ -188,7 +188,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 								Instantiate (Duck2, D1.transform.position, D1.transform.rotation);
 								DuckRotate = false;
 								Duckhit = false;
-								i=0;				
+								LevelUpCalls=0;				
 							}
 							else{
 							
@@ -201,7 +201,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 								Instantiate (Duck2, D2.transform.position, D2.transform.rotation);
 								DuckRotate = true;
 								Duckhit = false;
-								i=0;
+								LevelUpCalls=0;
 							}
 					}
 				}else{
@@ -216,7 +216,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 						Instantiate (Duck1, D1.transform.position, D1.transform.rotation);
 						DuckRotate = false;
 						Duckhit = false;
-						i=0;				
+						LevelUpCalls=0;				
 					}
 					else{
 						D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, posy, posz);
@@ -228,7 +228,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 						Instantiate (Duck1, D2.transform.position, D2.transform.rotation);
 						DuckRotate = true;
 						Duckhit = false;
-						i=0;
+						LevelUpCalls=0;
 					}
 				}
 		}
@@ -284,7 +284,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 										Instantiate (Duck3, D2.transform.position, D2.transform.rotation);
 										DuckRotate = true;
 										Duckhit = false;
-					i=0;
+					LevelUpCalls=0;
 								} else {
 										D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosZSp2);
 										Instantiate (Duck3, D2.transform.position, D2.transform.rotation);
@@ -295,7 +295,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 										Instantiate (Duck3, D1.transform.position, D1.transform.rotation);
 										DuckRotate = false;
 										Duckhit = false;
-					i=0;
+					LevelUpCalls=0;
 								}
 						}
 				} else if (posy >= 15 && posy <= 19) {
@@ -311,7 +311,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 										Instantiate (Duck2, D2.transform.position, D2.transform.rotation);
 										DuckRotate = true;
 										Duckhit = false;
-					i=0;
+					LevelUpCalls=0;
 								} else {
 										D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosZSp2);
 										Instantiate (Duck2, D2.transform.position, D2.transform.rotation);
@@ -322,7 +322,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 										Instantiate (Duck2, D1.transform.position, D1.transform.rotation);
 										DuckRotate = false;
 										Duckhit = false;
-					i=0;
+					LevelUpCalls=0;
 								}
 						}
 				} else {
@@ -337,7 +337,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 								Instantiate (Duck1, D2.transform.position, D2.transform.rotation);
 								DuckRotate = true;
 								Duckhit = false;
-				i=0;
+				LevelUpCalls=0;
 						} else {
 								D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosZSp2);
 								Instantiate (Duck1, D2.transform.position, D2.transform.rotation);
@@ -348,7 +348,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 								Instantiate (Duck1, D1.transform.position, D1.transform.rotation);
 								DuckRotate = false;
 								Duckhit = false;
-				i=0;
+				LevelUpCalls=0;
 						}
 				}
 			}
@@ -415,7 +415,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 						Duckhit = false;
 
 
-                        i = 0;
+                        LevelUpCalls = 0;
 					} else {
                         Debug.Log(">>>>>");
 						D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosZSp2);
@@ -435,7 +435,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 
 
 
-                         i = 0;
+                         LevelUpCalls = 0;
 					}
 				}
 			} else if (posy >= 15 && posy <= 19) {
@@ -456,7 +456,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 						Instantiate (Duck2, D2.transform.position, D2.transform.rotation);
 						DuckRotate = true;
 						Duckhit = false;
-						i=0;		
+						LevelUpCalls=0;		
 					} else {
 						D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, UpdatePosYSp2, UpdatePosZSp2);
 						Instantiate (Duck2, D2.transform.position, D2.transform.rotation);
@@ -472,7 +472,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 						Instantiate (Duck2, D1.transform.position, D1.transform.rotation);
 						DuckRotate = false;
 						Duckhit = false;
-						i=0;
+						LevelUpCalls=0;
 					}
 				}
 			} else {
@@ -493,7 +493,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 					Instantiate (Duck1, D2.transform.position, D2.transform.rotation);
 					DuckRotate = true;
 					Duckhit = false;
-					i=0;			
+					LevelUpCalls=0;			
 				} else {
 					D2.gameObject.transform.position = new Vector3 (D2.transform.position.x, posy, UpdatePosZSp2);
 					Instantiate (Duck1, D2.transform.position, D2.transform.rotation);
@@ -509,7 +509,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 					Instantiate (Duck1, D1.transform.position, D1.transform.rotation);
 					DuckRotate = false;
 					Duckhit = false;
-					i=0;
+					LevelUpCalls=0;
 				}
 			}
 		}
@@ -521,7 +521,7 @@ public class DuckSpawnnerManger : MonoBehaviour {
 	}
 
 	public static void LUP(){
-				if (DuckPatrol.a) {
+				if (DuckPatrol.LevelUpAsked) {
 						Duckhit = true;
 						if (Score_Manager.LevelScore >= 600 && Score_Manager.LevelScore < 1200) {
 								Indicator_Lup = 1;

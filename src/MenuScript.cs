@@ -16,7 +16,7 @@ public class MenuScript : MonoBehaviour {
 	public Text HighestScoreLF;	public GameObject Maincamera;
 	public static bool LevelDone;
 	public static bool GamePausedvar;
-	public static bool b;
+	public static bool SpawnOnArrowKill;
 	public static bool RayaFire;
 	public static bool Ducka;
 
@@ -34,7 +34,7 @@ public class MenuScript : MonoBehaviour {
 		{
 			loadingcontainer.SetActive(false);
 		}
-		b = true;
+		SpawnOnArrowKill = true;
 		RayaFire = true;
 		Ducka = true;
 		GamePausedvar = false;
